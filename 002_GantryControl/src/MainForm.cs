@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using GAW;
+using EVMELIO;
 
 namespace GantryControl {
   /// <summary>
