@@ -150,5 +150,64 @@ namespace Tests {
             Enter(form, "markerAngleTextBox", "410", "markerAngleButton");
             Assert.Equal(1, events);
         }
+
+        [Fact]
+        public void DraggingTheMarkerTurnsItAndShowsTheEvent() {
+            Press(cc, MouseButtons.Left, 0.3f, 0);
+            Assert.Equal(Cursors.Hand, cc.Cursor);
+            Move(cc, MouseButtons.Left, 0.3f, 30, 60);
+            Release(cc, MouseButtons.Left, 0.3f, 60);
+            Assert.InRange(cc.PrimaryMarkerAngle, 59, 61);
+            Assert.Equal(cc.PrimaryMarkerAngle.ToString("F2"), TextOf("markerAngleTextBox"));
+            Assert.Equal(TextOf("markerAngleTextBox"), TextOf("angleLabel"));
+            Assert.Equal("Drag", TextOf("mouseModeLabel"));
+        }
+
+        [Fact]
+        public void DragButtonsChooseWhichButtonDrags() {
+            Find<CheckBox>(form, "leftCheckBox").Checked = false;
+            Find<CheckBox>(form, "rightCheckBox").Checked = true;
+            Drag(cc, MouseButtons.Left, 0.3f, 0, 60);
+            Assert.Equal(0, cc.PrimaryMarkerAngle);
+            Drag(cc, MouseButtons.Right, 0.3f, 0, 60);
+            Assert.InRange(cc.PrimaryMarkerAngle, 59, 61);
+        }
+
+        [Fact]
+        public void SnapModesLandTheMarkerOnAMajorTick() {
+            Find<ComboBox>(form, "snapModeComboBox").SelectedIndex = 1;
+            Press(cc, MouseButtons.Left, 0.3f, 0);
+            Move(cc, MouseButtons.Left, 0.3f, 50);
+            Assert.InRange(cc.PrimaryMarkerAngle, 49, 51);
+            Release(cc, MouseButtons.Left, 0.3f, 50);
+            Assert.Equal(36, cc.PrimaryMarkerAngle);
+            Assert.Equal("Up", TextOf("mouseModeLabel"));
+
+            Find<ComboBox>(form, "snapModeComboBox").SelectedIndex = 2;
+            Press(cc, MouseButtons.Left, 0.3f, 36);
+            Move(cc, MouseButtons.Left, 0.3f, 76);
+            Assert.Equal(72, cc.PrimaryMarkerAngle);
+            Release(cc, MouseButtons.Left, 0.3f, 76);
+            Assert.Equal(72, cc.PrimaryMarkerAngle);
+
+            // Past 360: the form adds snap angles up to AngleMax.
+            Find<CheckBox>(form, "angleWrapCheckBox").Checked = false;
+            Enter(form, "angleMaxTextBox", "450", "angleButton");
+            Drag(cc, MouseButtons.Left, 0.3f, 72, 160, 250, 340, 35);
+            Assert.Equal(396, cc.PrimaryMarkerAngle);
+        }
+
+        [Fact]
+        public void PressOutsideTheMarkerDragsNothing() {
+            Move(cc, MouseButtons.None, 0.3f, 90);
+            Assert.Equal(Cursors.Default, cc.Cursor);
+            Move(cc, MouseButtons.None, 0.3f, 0);
+            Assert.Equal(Cursors.Hand, cc.Cursor);
+            int events = 0;
+            cc.AngleChanged += (s, e) => events++;
+            Drag(cc, MouseButtons.Left, 0.3f, 90, 150);
+            Assert.Equal(0, events);
+            Assert.Equal(Cursors.Default, cc.Cursor);
+        }
     }
 }

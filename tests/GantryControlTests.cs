@@ -57,11 +57,29 @@ namespace Tests {
         }
 
         [Fact]
-        public void AngleIsClampedWithoutWrap() {
-            cc.PrimaryMarkerAngle = 500;
+        public void DraggingTheTubeTurnsTheSetWithinItsLimits() {
+            Drag(cc, MouseButtons.Left, 0.85f, 90, 180, 270, 360, 450, 470);
             Assert.Equal("Angle 460.0 - x-ray is OFF", form.Text);
-            cc.PrimaryMarkerAngle = -200;
+            // The panel turned with the tube, to 460 + 180 = 280 degrees.
+            Near(Over(CircleControl.MakeArgb(0.8f, Color.Sienna), Color.Lavender),
+                ColourAt(cc, 0.825f * (float)Math.Cos(280 * Math.PI / 180), 0.825f * (float)Math.Sin(280 * Math.PI / 180)));
+            Drag(cc, MouseButtons.Left, 0.85f, 100, 10, -80, -170, -260, -350, -440, -470);
             Assert.Equal("Angle -100.0 - x-ray is OFF", form.Text);
+        }
+
+        [Fact]
+        public void DragTakesTheShorterWayRound() {
+            Drag(cc, MouseButtons.Left, 0.85f, 90, 170, 190);
+            Assert.InRange(cc.PrimaryMarkerAngle, 188, 192);
+        }
+
+        [Fact]
+        public void PanelBeamAndStageStartNoDrag() {
+            PressKey();
+            Drag(cc, MouseButtons.Left, 0.825f, 270, 300);
+            Drag(cc, MouseButtons.Left, 0.3f, 90, 120);
+            Drag(cc, MouseButtons.Left, 0.1f, -90, -60);
+            Assert.Equal("Angle 90.0 - x-ray is ON", form.Text);
         }
     }
 }

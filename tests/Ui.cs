@@ -63,13 +63,46 @@ namespace Tests {
             });
         }
 
-        /// <summary>The colour the control draws at dial point (x, y), in fractions of R.</summary>
+        /// <summary>The pixel at dial point (x, y), in fractions of R.</summary>
+        static Point Pixel(CircleControl cc, float x, float y) {
+            float r = Math.Min(cc.ClientSize.Width, cc.ClientSize.Height) / 2f;
+            return new Point((int)(cc.ClientSize.Width / 2f + x * r), (int)(cc.ClientSize.Height / 2f - y * r));
+        }
+
+        /// <summary>The colour the control draws at dial point (x, y).</summary>
         public static Color ColourAt(CircleControl cc, float x, float y) {
             using(var bitmap = new Bitmap(cc.Width, cc.Height)) {
                 cc.DrawToBitmap(bitmap, new Rectangle(Point.Empty, cc.Size));
-                float r = Math.Min(cc.ClientSize.Width, cc.ClientSize.Height) / 2f;
-                return bitmap.GetPixel((int)(cc.ClientSize.Width / 2f + x * r), (int)(cc.ClientSize.Height / 2f - y * r));
+                var pixel = Pixel(cc, x, y);
+                return bitmap.GetPixel(pixel.X, pixel.Y);
             }
+        }
+
+        /// <summary>Sends the control a mouse event at the polar point (radius, angle in degrees).</summary>
+        static void Mouse(CircleControl cc, string handler, MouseButtons button, float radius, float angle) {
+            var pixel = Pixel(cc, radius * (float)Math.Cos(angle * Math.PI / 180), radius * (float)Math.Sin(angle * Math.PI / 180));
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(cc, new object[] { new MouseEventArgs(button, 1, pixel.X, pixel.Y, 0) });
+        }
+
+        public static void Press(CircleControl cc, MouseButtons button, float radius, float angle) {
+            Mouse(cc, "OnMouseDown", button, radius, angle);
+        }
+
+        /// <summary>Moves through the angles in turn, each less than half a turn from the last.</summary>
+        public static void Move(CircleControl cc, MouseButtons button, float radius, params float[] angles) {
+            foreach(var angle in angles) { Mouse(cc, "OnMouseMove", button, radius, angle); }
+        }
+
+        public static void Release(CircleControl cc, MouseButtons button, float radius, float angle) {
+            Mouse(cc, "OnMouseUp", button, radius, angle);
+        }
+
+        /// <summary>Presses at the first angle, moves through the rest and releases at the last.</summary>
+        public static void Drag(CircleControl cc, MouseButtons button, float radius, params float[] angles) {
+            Press(cc, button, radius, angles[0]);
+            Move(cc, button, radius, angles);
+            Release(cc, button, radius, angles[angles.Length - 1]);
         }
 
         public static void Near(Color expected, Color actual, int tolerance = 12) {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -178,6 +179,9 @@ namespace EVMELIO {
         bool fixedBackground;
         SmoothingMode smoothing = SmoothingMode.AntiAlias;
         Bitmap background;
+        MarkerSet dragSet;
+        MouseButtons dragButton;
+        float dragAngle, mouseAngle;
 
         public CircleControl() {
             DoubleBuffered = true;
@@ -253,19 +257,25 @@ namespace EVMELIO {
         }
 
         /// <summary>
-        /// The one place a set's angle changes: with AngleWraps it wraps into [AngleMin, AngleMax),
-        /// else it is clamped to [AngleMin, AngleMax]. AngleChanged fires when the kept value
-        /// differs from the old one.
+        /// With AngleWraps the angle wraps into [AngleMin, AngleMax), else it is clamped to
+        /// [AngleMin, AngleMax].
         /// </summary>
-        void SetAngle(MarkerSet markerSet, float angle, MouseState mouse) {
+        float Constrain(float angle) {
             float span = angleMax - angleMin;
             if(angleWraps && span > 0) {
                 angle = (angle - angleMin) % span;
                 if(angle < 0) { angle += span; }
-                angle += angleMin;
-            } else {
-                angle = Math.Max(angleMin, Math.Min(angleMax, angle));
+                return angle + angleMin;
             }
+            return Math.Max(angleMin, Math.Min(angleMax, angle));
+        }
+
+        /// <summary>
+        /// The one place a set's angle changes, through Constrain. AngleChanged fires when the
+        /// kept value differs from the old one.
+        /// </summary>
+        void SetAngle(MarkerSet markerSet, float angle, MouseState mouse) {
+            angle = Constrain(angle);
             float old = markerSet.Angle;
             markerSet.Angle = angle;
             if(markerSet.IncludeInFixedBackground) { Changed(); } else { Invalidate(); }
@@ -301,6 +311,80 @@ namespace EVMELIO {
             var path = new GraphicsPath();
             path.AddPolygon(Array.ConvertAll(marker.Points, p => ToScreen(p, markerSet.Angle + marker.angle)));
             return path;
+        }
+
+        /// <summary>The topmost set with a visible marker under p that one of buttons drags.</summary>
+        MarkerSet MarkerSetAt(Point p, MouseButtons buttons) {
+            for(int i = MarkerSets.Count - 1; i >= 0; i--) {
+                for(int j = MarkerSets[i].Count - 1; j >= 0; j--) {
+                    var marker = MarkerSets[i][j];
+                    if(!marker.Visible || (marker.DragButtons & buttons) == MouseButtons.None) { continue; }
+                    using(var path = MarkerPath(marker, MarkerSets[i])) {
+                        if(path.IsVisible(p)) { return MarkerSets[i]; }
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The mouse's angle about the centre.</summary>
+        float MouseAngle(Point p) {
+            return (float)(Math.Atan2(ClientSize.Height / 2.0 - p.Y, p.X - ClientSize.Width / 2.0) * 180 / Math.PI);
+        }
+
+        /// <summary>The snap angle nearest to angle; angle itself when the set has none.</summary>
+        static float Snap(MarkerSet markerSet, float angle) {
+            if(markerSet.SnapAngles == null || markerSet.SnapAngles.Length == 0) { return angle; }
+            return markerSet.SnapAngles.OrderBy(snapAngle => Math.Abs(snapAngle - angle)).First();
+        }
+
+        void UpdateCursor(Point p) {
+            const MouseButtons anyButton = MouseButtons.Left | MouseButtons.Middle | MouseButtons.Right
+                | MouseButtons.XButton1 | MouseButtons.XButton2;
+            if(dragSet != null) {
+                Cursor = CursorDragging ?? CursorCanDrag;
+            } else {
+                Cursor = MarkerSetAt(p, anyButton) != null ? CursorCanDrag : CursorCannotDrag;
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e) {
+            base.OnMouseDown(e);
+            if(dragSet == null) {
+                dragSet = MarkerSetAt(e.Location, e.Button);
+                if(dragSet != null) {
+                    dragButton = e.Button;
+                    dragAngle = dragSet.Angle;
+                    mouseAngle = MouseAngle(e.Location);
+                }
+            }
+            UpdateCursor(e.Location);
+        }
+
+        /// <summary>
+        /// Turns the dragged set by the change of the mouse's angle, the shorter way round. The
+        /// unsnapped drag angle is kept apart, so SnapAlways can show the snap angle nearest to it.
+        /// </summary>
+        protected override void OnMouseMove(MouseEventArgs e) {
+            base.OnMouseMove(e);
+            if(dragSet != null) {
+                float newMouseAngle = MouseAngle(e.Location);
+                float change = newMouseAngle - mouseAngle;
+                if(change > 180) { change -= 360; } else if(change < -180) { change += 360; }
+                mouseAngle = newMouseAngle;
+                dragAngle = Constrain(dragAngle + change);
+                SetAngle(dragSet, dragSet.SnapMode == SnapMode.SnapAlways ? Snap(dragSet, dragAngle) : dragAngle, MouseState.Drag);
+            }
+            UpdateCursor(e.Location);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e) {
+            base.OnMouseUp(e);
+            if(dragSet != null && e.Button == dragButton) {
+                if(dragSet.SnapMode != SnapMode.None) { SetAngle(dragSet, Snap(dragSet, dragAngle), MouseState.Up); }
+                dragSet = null;
+            }
+            UpdateCursor(e.Location);
         }
 
         protected override void OnResize(EventArgs e) {
