@@ -1,13 +1,14 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace EVMELIO {
     /// <summary>
-    /// A dial: rings, ticks and text about the centre, with marker sets that turn about it.
+    /// A dial: rings, ticks and text about the centre, with marker sets that turn about it when
+    /// code sets their angle or the mouse drags them.
     /// R is half the smaller client side; a point (x, y) lies x·R right of the centre and y·R above
     /// it. Angles are degrees, 0 at 3 o'clock, growing counter-clockwise. Pen widths are pixels.
     /// </summary>
