@@ -94,7 +94,7 @@ namespace EVMELIO {
             public bool Visible { get { return visible; } set { visible = value; Changed(); } }
 
             void Changed() {
-                if(markerSet != null && markerSet.control != null) { markerSet.control.Changed(); }
+                if(markerSet != null) { markerSet.Changed(); }
             }
         }
 
@@ -112,12 +112,17 @@ namespace EVMELIO {
             /// <summary>Drawn into the cached background when FixedBackground is on.</summary>
             public bool IncludeInFixedBackground {
                 get { return includeInFixedBackground; }
-                set { includeInFixedBackground = value; if(control != null) { control.Changed(); } }
+                set { includeInFixedBackground = value; Changed(); }
             }
 
             protected override void InsertItem(int index, Marker item) {
                 item.markerSet = this;
                 base.InsertItem(index, item);
+                Changed();
+            }
+
+            /// <summary>Redraws the dial that holds the set, if any.</summary>
+            internal void Changed() {
                 if(control != null) { control.Changed(); }
             }
         }
@@ -430,10 +435,10 @@ namespace EVMELIO {
             g.SmoothingMode = smoothing;
             g.Clear(BackColor);
             float r = Radius;
+            var centre = ToScreen(PointF.Empty, 0);
             foreach(var ring in Rings) {
                 using(var path = new GraphicsPath())
                 using(var brush = new SolidBrush(ring.fill)) {
-                    var centre = ToScreen(PointF.Empty, 0);
                     path.AddEllipse(centre.X - ring.radius * r, centre.Y - ring.radius * r, 2 * ring.radius * r, 2 * ring.radius * r);
                     FillPath(g, path, brush, ring.border, ring.borderWidth);
                 }
