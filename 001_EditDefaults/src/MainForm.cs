@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EVMELIO; using static EVMELIO.CircleControl;
+using EVMELIO;
+using static EVMELIO.CircleControl;
 
 namespace EditDefaults {
     public class MainForm : Form {
