@@ -101,25 +101,23 @@ namespace EditDefaults {
         private void UpdateTicksAndSnapAngles() {
             ticksTextBox.Text = cc.MajorTicks.ToString();
             ticksButton.Enabled = false;
-            var arr = new List<float>();
-            int i;
+            var snapAngles = new List<float>();
             // One snap angle per major tick, taken from the control so they track MajorTicks,
             // MajorTickStart and the angle range.
-            for(i = 0; i < cc.MajorTicks; i++) { arr.Add(cc.GetMajorTickAngle(i)); }
+            for(int i = 0; i < cc.MajorTicks; i++) { snapAngles.Add(cc.GetMajorTickAngle(i)); }
             if(cc.MajorTicks > 1) {
                 // Tick spacing is read from the first two ticks; with fewer than two there is no
                 // spacing, so only the tick angles themselves are used.
                 var span = Math.Abs(cc.GetMajorTickAngle(1) - cc.GetMajorTickAngle(0));
-                float f;
                 // Extends snap points below zero in steps of one tick spacing down to AngleMin, so
                 // a range such as -180..360 still snaps outside the first turn. Example: 10 ticks
                 // 36 degrees apart and AngleMin -100 add -36 and -72.
-                for(f = -span; f >= cc.AngleMin; f -= span) { arr.Add(f); }
+                for(float f = -span; f >= cc.AngleMin; f -= span) { snapAngles.Add(f); }
                 // Extends snap points from 360 upward to AngleMax. Example: spacing 36 and
                 // AngleMax 450 add 360 and 396.
-                for(f = 360; f <= cc.AngleMax; f += span) { arr.Add(f); }
+                for(float f = 360; f <= cc.AngleMax; f += span) { snapAngles.Add(f); }
             }
-            cc.PrimaryMarkerSet.SnapAngles = arr.ToArray();
+            cc.PrimaryMarkerSet.SnapAngles = snapAngles.ToArray();
         }
         private void UpdateTickStart() {
             tickStartTextBox.Text = cc.MajorTickStart.ToString("F3");
