@@ -102,8 +102,7 @@ namespace EditDefaults {
             ticksTextBox.Text = cc.MajorTicks.ToString();
             ticksButton.Enabled = false;
             var snapAngles = new List<float>();
-            // One snap angle per major tick, taken from the control so they track MajorTicks,
-            // MajorTickStart and the angle range.
+            // One snap angle per major tick, taken from the control so they track MajorTicks.
             for(int i = 0; i < cc.MajorTicks; i++) { snapAngles.Add(cc.GetMajorTickAngle(i)); }
             if(cc.MajorTicks > 1) {
                 // Tick spacing is read from the first two ticks; with fewer than two there is no
@@ -114,7 +113,7 @@ namespace EditDefaults {
                 // 36 degrees apart and AngleMin -100 add -36 and -72.
                 for(float f = -span; f >= cc.AngleMin; f -= span) { snapAngles.Add(f); }
                 // Extends snap points from 360 upward to AngleMax. Example: spacing 36 and
-                // AngleMax 450 add 360 and 396.
+                // AngleMax 450 add 360, 396 and 432.
                 for(float f = 360; f <= cc.AngleMax; f += span) { snapAngles.Add(f); }
             }
             cc.PrimaryMarkerSet.SnapAngles = snapAngles.ToArray();
