@@ -48,9 +48,7 @@ namespace GantryControl {
 
       #region TubeMarker
       // This variable (a) is the path for the tube housing.
-      PointF[] a;
-
-      a = new PointF[] {
+      PointF[] a = new PointF[] {
         new PointF (0.65f, 0.025f),
         new PointF (0.7f, 0.025f),
         new PointF (0.75f, 0.05f),
